@@ -1,0 +1,6 @@
+interface ICharacter
+{
+    void Update();
+
+    void GiveDamage(float damage);
+}

@@ -1,0 +1,4 @@
+interface ICharacterController
+{
+    void HandleInput();
+}

@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine: a sound, only its name.
+namespace UnityEngine;
+
+public class AudioClip : Object
+{
+}

@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine: a box collider.
+namespace UnityEngine;
+
+public class BoxCollider : Collider
+{
+}

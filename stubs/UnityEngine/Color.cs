@@ -1,0 +1,28 @@
+// Stand-in for the Unity engine: a colour.
+namespace UnityEngine;
+
+public struct Color
+{
+    public float r;
+    public float g;
+    public float b;
+    public float a;
+
+    public Color(float r, float g, float b, float a = 1)
+    {
+        this.r = r;
+        this.g = g;
+        this.b = b;
+        this.a = a;
+    }
+
+    public static Color red => new Color(1, 0, 0);
+
+    public static Color yellow => new Color(1, 1, 0);
+
+    public static Color blue => new Color(0, 0, 1);
+
+    public static Color black => new Color(0, 0, 0);
+
+    public static Color white => new Color(1, 1, 1);
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: the log goes to standard output.
+using System;
+
+namespace UnityEngine;
+
+public static class Debug
+{
+    public static void Log(object message) => Console.WriteLine(message);
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine: where a ray hit.
+namespace UnityEngine;
+
+public struct RaycastHit
+{
+    public Vector3 point;
+}

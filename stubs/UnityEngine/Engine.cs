@@ -48,7 +48,6 @@ public static class Engine
             gone.transform.Attach(null);
         }
         objects.RemoveAll(gameObject => gameObject.destroyed);
-        coroutines.RemoveAll(coroutine => coroutine.owner.gameObject.destroyed);
         if (sceneToLoad != null) LoadScene(sceneToLoad);
     }
 

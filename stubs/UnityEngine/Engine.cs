@@ -72,19 +72,16 @@ public static class Engine
     // Destroys every object of the scene, then builds the scene registered under name.
     public static void LoadScene(string name)
     {
-        objects.ForEach(gameObject => gameObject.destroyed = true);
-        objects.Clear();
-        coroutines.Clear();
-        touching.Clear();
-        sceneToLoad = null;
+        ClearScene();
         Scene = name;
-        if (name != null) scenes[name]();
+        scenes[name]();
     }
 
     // Clears the scene, the assets and the input between tests.
     public static void Reset()
     {
-        LoadScene(null);
+        ClearScene();
+        Scene = null;
         assets.Clear();
         scenes.Clear();
         Input.held.Clear();
@@ -100,6 +97,15 @@ public static class Engine
 
     // The components of the objects that are not destroyed.
     internal static List<T> Live<T>() => objects.Where(gameObject => !gameObject.destroyed).SelectMany(gameObject => gameObject.components.OfType<T>()).ToList();
+
+    private static void ClearScene()
+    {
+        objects.ForEach(gameObject => gameObject.destroyed = true);
+        objects.Clear();
+        coroutines.Clear();
+        touching.Clear();
+        sceneToLoad = null;
+    }
 
     private static void LeaveScene(GameObject gameObject)
     {

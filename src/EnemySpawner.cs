@@ -59,7 +59,7 @@ public class EnemySpawner : MonoBehaviour
         float angle = Random.Range(0, Mathf.PI * 2);
         // Enemies appear on a 40-unit circle around the spawner, slightly below its height.
         pos = transform.position + new Vector3(Mathf.Cos(angle), -0.25f, Mathf.Sin(angle)) * radius;
-        GameObject newEnemy = Instantiate(Resources.Load<GameObject>("Prefabs/Enemy.mlg"), pos, Quaternion.identity) as GameObject;
+        GameObject newEnemy = Instantiate(Resources.Load<GameObject>("Prefabs/Enemy.mlg"), pos, Quaternion.identity);
         //vary the sizes
         newEnemy.transform.localScale *= Random.Range(0.8f, 1.2f);
         //set random colors

@@ -171,7 +171,7 @@ public class LevelGenerator : MonoBehaviour
         {
             Vector2 pos = shardPositions[i];
             // Grid cells are 20 world units apart.
-            GameObject shard = Instantiate(Resources.Load<GameObject>("Prefabs/shards"), new Vector3(pos.x * 20, 10, pos.y * 20), Quaternion.Euler(0,154,0)) as GameObject;
+            GameObject shard = Instantiate(Resources.Load<GameObject>("Prefabs/shards"), new Vector3(pos.x * 20, 10, pos.y * 20), Quaternion.Euler(0,154,0));
             shard.transform.parent = transform;
             shard.transform.localScale *= 10;
         }
@@ -264,10 +264,10 @@ public class LevelGenerator : MonoBehaviour
             switch (rand)
             {
                 case 0:
-                    if (Mathf.Abs(distanceX) > 0) { x -= (int)Mathf.Sign(distanceX); distanceX -= (int)Mathf.Sign(distanceX); }
+                    if (Mathf.Abs(distanceX) > 0) { x -= (int)Mathf.Sign(distanceX); distanceX -= Mathf.Sign(distanceX); }
                     break;
                 case 1:
-                    if (Mathf.Abs(distanceY) > 0) { y -= (int)Mathf.Sign(distanceY); distanceY -= (int)Mathf.Sign(distanceY); }
+                    if (Mathf.Abs(distanceY) > 0) { y -= (int)Mathf.Sign(distanceY); distanceY -= Mathf.Sign(distanceY); }
                     break;
             }
 

@@ -23,7 +23,6 @@ public class ButtonScript : MonoBehaviour
         {
             button.interactable = true;
         }
-        var thisButton = GetComponent<Button>();
-        thisButton.interactable = false;
+        GetComponent<Button>().interactable = false;
     }
 }

@@ -147,8 +147,7 @@ public class LevelGenerator : MonoBehaviour
         shardPositions.RemoveAt(shardPositions.Count - 1);
         ObjectiveController.instance.shardPositions = shardPositions;
 
-        GameObject minimapObject = GameObject.Find("Minimap");
-        minimapObject.GetComponent<Minimap>().CreateMinimap();
+        GameObject.Find("Minimap").GetComponent<Minimap>().CreateMinimap();
     }
 
     private Vector2 GetShardPosition()
@@ -260,8 +259,7 @@ public class LevelGenerator : MonoBehaviour
         {
             // When the chosen axis is already matched, the step does nothing and the loop tries
             // again.
-            int rand = Random.Range(0, 2);
-            switch (rand)
+            switch (Random.Range(0, 2))
             {
                 case 0:
                     if (Mathf.Abs(distanceX) > 0) { x -= (int)Mathf.Sign(distanceX); distanceX -= Mathf.Sign(distanceX); }

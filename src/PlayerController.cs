@@ -44,13 +44,10 @@ class PlayerController : ICharacterController
 
     private void HandleCharacterRotation()
     {
-        Camera camera = Camera.main;
-        var ray = camera.ScreenPointToRay(Input.mousePosition);
+        var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-        RaycastHit hit;
-        hit = new RaycastHit();
         // When the cursor hits no collider the character keeps its last facing.
-        if (Physics.Raycast(ray, out hit))
+        if (Physics.Raycast(ray, out RaycastHit hit))
         {
             var lookDirection = hit.point - character.Position;
             // Flattened so the character only turns about the vertical axis.
@@ -90,8 +87,7 @@ class PlayerController : ICharacterController
         else return;
 
         // Raises the matching UI button so the active ability is highlighted.
-        var script = GameObject.Find(number).GetComponent<ButtonScript>();
-        script.OnButtonDown();
+        GameObject.Find(number).GetComponent<ButtonScript>().OnButtonDown();
     }
 
     private void HandleAttacking()

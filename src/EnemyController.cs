@@ -56,10 +56,10 @@ class EnemyController : ICharacterController
         if (Vector3.Distance(character.Position, player.transform.position) > maxAttackDistance) return;
 
         currentCooldown = 0;
-        var position = player.transform.position - character.Position;
+        var direction = player.transform.position - character.Position;
         // Flattened so the shot stays level even when the player stands higher or lower.
-        position.y = 0;
-        character.LookInDirection(position);
+        direction.y = 0;
+        character.LookInDirection(direction);
         character.Attack(character.ProjectileType);
     }
 }

@@ -38,12 +38,12 @@ public class EnemySpawner : MonoBehaviour
         }
     }
 
-    private IEnumerator SpawnWave(float d)
+    private IEnumerator SpawnWave(float enemyCount)
     {
         // Blocks new waves while this one spawns and for 5 seconds after.
         cooldown = !cooldown;
 
-        for (var i = 0; i < d; i++)
+        for (var i = 0; i < enemyCount; i++)
         {
             SpawnEnemy();
             yield return new WaitForSeconds(0.33f);
@@ -72,10 +72,10 @@ public class EnemySpawner : MonoBehaviour
         numberOFEnemies = 0;
         // Counts only tagged colliders within 50 units; an enemy with several colliders counts
         // more than once.
-        var gameObjects = Physics.OverlapSphere(transform.position, 50f);
-        foreach (var gameObject in gameObjects)
+        var colliders = Physics.OverlapSphere(transform.position, 50f);
+        foreach (var collider in colliders)
         {
-            if (gameObject.tag == "Enemy")
+            if (collider.tag == "Enemy")
             {
                 numberOFEnemies++;
             }

@@ -47,18 +47,18 @@ public class Item : MonoBehaviour
     {
         // Only the player's first child mesh is recoloured; picking the item up has no other
         // effect here.
-        Material playerColor = player.GetComponentInChildren<MeshRenderer>().material;
+        Material playerMaterial = player.GetComponentInChildren<MeshRenderer>().material;
 
         switch (type)
         {
             case ItemType.AccuracyUp:
-                playerColor.color = Color.yellow;
+                playerMaterial.color = Color.yellow;
                 break;
             case ItemType.DamageUp:
-                playerColor.color = Color.red;
+                playerMaterial.color = Color.red;
                 break;
             case ItemType.ManaEfficiencyUp:
-                playerColor.color = Color.blue;
+                playerMaterial.color = Color.blue;
                 break;
         }
 

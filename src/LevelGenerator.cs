@@ -210,27 +210,27 @@ public class LevelGenerator : MonoBehaviour
                 // Skips the shard itself; a duplicate position would be skipped too.
                 if (distance > 0)
                 {
-                    KeyValuePair<Vector2, float> nd = new KeyValuePair<Vector2, float>(other, distance);
+                    KeyValuePair<Vector2, float> neighbour = new KeyValuePair<Vector2, float>(other, distance);
                     if (neighbours.Count > 0)
                     {
                         for (int i = 0; i <= neighbours.Count; i++)
                         {
                             if (i == neighbours.Count)
                             {
-                                neighbours.Add(nd);
+                                neighbours.Add(neighbour);
                                 break;
                             }
 
-                            if (neighbours[i].Value > nd.Value)
+                            if (neighbours[i].Value > neighbour.Value)
                             {
-                                neighbours.Insert(i, nd);
+                                neighbours.Insert(i, neighbour);
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        neighbours.Add(nd);
+                        neighbours.Add(neighbour);
                     }
                 }
             }

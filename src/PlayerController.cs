@@ -23,9 +23,9 @@ class PlayerController : ICharacterController
     { rightKey, new Vector3(1, 0, -1).normalized }
     };
 
-    public PlayerController(IControlleableCharacter characterObject)
+    public PlayerController(IControlleableCharacter character)
     {
-        character = characterObject;
+        this.character = character;
         Slider bar = GameObject.Find("ManaSlider").GetComponent<Slider>();
 
         // Mana holds up to 100 and starts full.
@@ -79,15 +79,15 @@ class PlayerController : ICharacterController
     {
         // The button name is built from the key pressed; only one switch is taken per frame, the
         // earliest key in this order winning.
-        string number = "Button";
-        if (Input.GetKeyDown(tripleKey)) { character.ProjectileType = ProjectileTypes.Triple; number += "1"; }
-        else if (Input.GetKeyDown(knockbackKey)) { character.ProjectileType = ProjectileTypes.Knockback; number += "2"; }
-        else if (Input.GetKeyDown(piercingKey)) { character.ProjectileType = ProjectileTypes.Piercing; number += "3"; }
-        else if (Input.GetKeyDown(explodingKey)) { character.ProjectileType = ProjectileTypes.Exploding; number += "4"; }
+        string buttonName = "Button";
+        if (Input.GetKeyDown(tripleKey)) { character.ProjectileType = ProjectileTypes.Triple; buttonName += "1"; }
+        else if (Input.GetKeyDown(knockbackKey)) { character.ProjectileType = ProjectileTypes.Knockback; buttonName += "2"; }
+        else if (Input.GetKeyDown(piercingKey)) { character.ProjectileType = ProjectileTypes.Piercing; buttonName += "3"; }
+        else if (Input.GetKeyDown(explodingKey)) { character.ProjectileType = ProjectileTypes.Exploding; buttonName += "4"; }
         else return;
 
         // Raises the matching UI button so the active ability is highlighted.
-        GameObject.Find(number).GetComponent<ButtonScript>().OnButtonDown();
+        GameObject.Find(buttonName).GetComponent<ButtonScript>().OnButtonDown();
     }
 
     private void HandleAttacking()
